@@ -1,6 +1,9 @@
-// Stand-in for AutoCAD, the host: only the API members that the plug-in calls.
+// Stand-in for AutoCAD: the API members that the plug-in calls, and a command line that loads it.
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.Runtime
 {
@@ -69,6 +72,27 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static object GetSystemVariable(string name)
         {
             return Environment.GetEnvironmentVariable(name) ?? "";
+        }
+
+        public static void Main(string[] args)
+        {
+            var types = Assembly.LoadFrom(args[0]).GetTypes();
+            var applications = types.Where(typeof(IExtensionApplication).IsAssignableFrom).Select(Activator.CreateInstance).Cast<IExtensionApplication>().ToList();
+            applications.ForEach(application => application.Initialize());
+            var commands = types.SelectMany(type => type.GetMethods()).ToLookup(method => method.GetCustomAttribute<CommandMethodAttribute>()?.GlobalName.ToUpper());
+            for (string name = ""; name != null; name = Console.ReadLine()?.ToUpper())
+            {
+                foreach (MethodInfo method in commands[name])
+                {
+                    method.Invoke(method.IsStatic ? null : Activator.CreateInstance(method.DeclaringType), null);
+                }
+                if (name != "" && !commands.Contains(name))
+                {
+                    Console.WriteLine("Unknown command \"" + name + "\".");
+                }
+                Console.Write("[" + DocumentManager.MdiActiveDocument.Name + "] Command: ");
+            }
+            applications.ForEach(application => application.Terminate());
         }
     }
 }

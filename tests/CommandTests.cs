@@ -8,20 +8,15 @@ using Xunit;
 
 public class CommandTests
 {
-    readonly string folder = Path.GetTempPath() + Guid.NewGuid() + "/";
+    readonly string folder = Directory.CreateDirectory(Path.GetTempPath() + Guid.NewGuid()).FullName + "/";
 
-    public CommandTests()
-    {
-        Directory.CreateDirectory(folder);
-        Environment.SetEnvironmentVariable("HELPPREFIX", (folder + "acad.chm").Replace('/', '\\'));
-    }
-
-    string Run(Action command, string input)
+    string Run(string input)
     {
         var output = new StringWriter();
+        Environment.SetEnvironmentVariable("HELPPREFIX", (folder + "acad.chm").Replace('/', '\\'));
         Console.SetIn(new StringReader(input));
         Console.SetOut(output);
-        command();
+        Application.Main(new[] { typeof(OpenDWGFromHelpDirCSCommand).Assembly.Location });
         return output.ToString();
     }
 
@@ -29,17 +24,10 @@ public class CommandTests
     public void OpenDWGFromHelpDirOpensTypedName()
     {
         File.WriteAllText(folder + "floor.dwg", "");
-        Run(new OpenDWGFromHelpDirCSCommand().OpenDWGFromHelpDir, "floor");
-        Assert.Equal((folder + "floor.dwg").Replace('/', '\\'), Application.DocumentManager.MdiActiveDocument.Name);
-    }
-
-    [Fact]
-    public void OpenDWGFromHelpDirKeepsActiveDrawingOnMissingOrEmptyName()
-    {
-        Document active = Application.DocumentManager.MdiActiveDocument;
-        Assert.Contains("Hiba", Run(new OpenDWGFromHelpDirCSCommand().OpenDWGFromHelpDir, "missing"));
-        Assert.DoesNotContain("Hiba", Run(new OpenDWGFromHelpDirCSCommand().OpenDWGFromHelpDir, ""));
-        Assert.Same(active, Application.DocumentManager.MdiActiveDocument);
+        string floor = "[" + (folder + "floor.dwg").Replace('/', '\\') + "] Command: ";
+        string output = Run("OpenDWGFromHelpDir\nfloor\nOpenDWGFromHelpDir\nmissing\nOpenDWGFromHelpDir\n");
+        Assert.Contains(floor + "File name: Hiba", output);
+        Assert.EndsWith(floor + "File name: " + floor, output);
     }
 
     [Fact]
@@ -47,12 +35,7 @@ public class CommandTests
     {
         File.WriteAllText(folder + "intro.sh", "#!/bin/sh\ntouch " + folder + "ran");
         Process.Start("chmod", "+x " + folder + "intro.sh").WaitForExit();
-        Run(OpenDWGFromHelpDirCSCommand.OpenVideoFromHelpDir, "intro.sh");
-        for (int i = 0; i < 50 && !File.Exists(folder + "ran"); i++)
-        {
-            Thread.Sleep(100);
-        }
-        Assert.True(File.Exists(folder + "ran"));
-        Assert.Contains("Hiba", Run(OpenDWGFromHelpDirCSCommand.OpenVideoFromHelpDir, "missing.mp4"));
+        Assert.Contains("Hiba", Run("OpenVideoFromHelpDir\nintro.sh\nOpenVideoFromHelpDir\nmissing.mp4\n"));
+        Assert.True(SpinWait.SpinUntil(() => File.Exists(folder + "ran"), 5000));
     }
 }
