@@ -29,9 +29,9 @@ namespace OpenDWGFromHelpDirCS
                 string pathName = Application.GetSystemVariable("HELPPREFIX").ToString();
                 int i = pathName.LastIndexOf('\\');
                 // Keeps everything up to and including the last backslash, so "C:\Help\main.chm"
-                // becomes "C:\Help\". With no backslash, i is -1 and Remove(0) leaves an empty
+                // becomes "C:\Help\". With no backslash, i is -1 and Substring(0, 0) is an empty
                 // string, so only the typed name is used.
-                pathName = pathName.Remove(i + 1);
+                pathName = pathName.Substring(0, i + 1);
                 pathName = pathName+fileName+".dwg";
                 // Any exception from opening, such as a bad name or a missing file, only prints
                 // the error message.
@@ -58,7 +58,7 @@ namespace OpenDWGFromHelpDirCS
             {
                 string pathName = Application.GetSystemVariable("HELPPREFIX").ToString();
                 int i = pathName.LastIndexOf('\\');
-                pathName = pathName.Remove(i + 1);
+                pathName = pathName.Substring(0, i + 1);
                 // No extension is added here, so the user must type it. The file then opens in its
                 // default program.
                 pathName = pathName + fileName;
